@@ -44,8 +44,7 @@ public class CharacterSelector : MonoBehaviour {
 
     public static bool areAllCharactersUnlocked {
         get {
-            // The loop stops before index 0, so the first character in the list is never checked.
-            for(int i = characters.Count-1; i > 0; i--) {
+            for(int i = characters.Count-1; i >= 0; i--) {
                 if(!characters[i].isUnlocked) {
                     return false;
                 }
@@ -56,9 +55,8 @@ public class CharacterSelector : MonoBehaviour {
 
     public static bool areAllCharactersAtDefaultUnlockStates {
         get {
-            for(int i = characters.Count-1; i > 0; i--) {
-                // Also skips index 0. The check is true when no character other than the default
-                // is unlocked.
+            for(int i = characters.Count-1; i >= 0; i--) {
+                // The check is true when no character other than the default is unlocked.
                 if(characters[i].isUnlocked && characters[i].name != DEFAULT_CHARACTER) {
                     return false;
                 }

@@ -80,6 +80,7 @@ public class CoinManager : MonoBehaviour {
     }
 
     private static void spawnCoin(Vector3 _worldPosition) {
+        Instantiate(Resources.Load<GameObject>("Coin"), _worldPosition, Quaternion.identity);
     }
 
     /// <summary>

@@ -38,6 +38,10 @@ public class FloatingArrow : MonoBehaviour
             {
                 pooledInstance.hide();
             }
+            else
+            {
+                pooledInstance.restoreVisibility();
+            }
         }
         else
         {
@@ -45,6 +49,12 @@ public class FloatingArrow : MonoBehaviour
         }
 
         pooledInstance.targetRenderer = _targetRenderer;
+    }
+
+    void OnDestroy()
+    {
+        TopGameState.anyGameState.exitStateEvent -= hide;
+        TopGameState.anyGameState.enterStateEvent -= restoreVisibility;
     }
 
 	void Reset ()

@@ -14,4 +14,8 @@ public class StarRain : MonoBehaviour {
     public void onStarModeStart() {
         Instantiate(prefab);
     }
+
+    void OnDestroy() {
+        PowerupStarmode.StarModeStarted -= onStarModeStart;
+    }
 }

@@ -30,6 +30,7 @@ public class ValvorioGame : MonoBehaviour {
     }
 
     private void debugUpdateLabel() {
+        debugLabel.text = currentState.id.ToString();
     }
 
     /// <summary>

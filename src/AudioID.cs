@@ -1,0 +1,4 @@
+public enum AudioID {
+    SlamInScreen,
+    ButtonLocked
+}

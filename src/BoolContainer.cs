@@ -1,0 +1,3 @@
+public class BoolContainer : DataContainer {
+    public bool data;
+}

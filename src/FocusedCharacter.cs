@@ -1,0 +1,27 @@
+/// <summary>
+/// The character shop's carousel; the selected character is centred when it is built.
+/// </summary>
+public class FocusedCharacter : Carousel<CharacterSelectorCard> {
+
+    public static System.Action forcedUpdateCenterMostCardEvent;
+
+    public static CharacterSelectorCard centermostCard { get { return centred; } }
+
+    protected override GameState screen { get { return GameState.characterSelectState; } }
+
+    protected override void addCards() {
+        forcedUpdateCenterMostCardEvent = redraw;
+        foreach(CharacterData character in CharacterSelector.characters) {
+            CharacterSelectorCard card = addCard(character.name);
+            card.characterData = character;
+            if(character.name == CharacterSelector.selectedCharacter) {
+                centred = card;
+            }
+        }
+    }
+
+    protected override string describe(CharacterSelectorCard _card) {
+        CharacterData character = _card.characterData;
+        return character.name + (character.isUnlocked ? "" : " (locked)") + (character.name == CharacterSelector.selectedCharacter ? " (selected)" : "");
+    }
+}

@@ -1,0 +1,21 @@
+public enum GameStateID {
+    PreGame,
+    Options,
+    CharacterSelect,
+    WeaponSelect,
+    SuperWeaponSelect,
+    UpgradeShop,
+    Play,
+    Pause,
+    PostGame,
+    WinPrize,
+    FreeGift,
+    EarnCoins,
+    CharacterTrial,
+    EndGameWait,
+    InterstitialAdState,
+    RateGameState,
+    DevOptions,
+    AnyMenuState,
+    AnyGameState
+}

@@ -1,0 +1,3 @@
+public class IntContainer : DataContainer {
+    public int data;
+}

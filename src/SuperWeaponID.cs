@@ -1,0 +1,4 @@
+public enum SuperWeaponID {
+    Airstrike,
+    Tornado
+}

@@ -1,0 +1,5 @@
+public enum WeaponID {
+    Pistol,
+    Shotgun,
+    Laser
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// The weapon shop's carousel; the selected weapon is centred when it is built.
+/// </summary>
+public class WeaponSelectUI : Carousel<WeaponCard> {
+
+    public static System.Action forcedUpdateCenterMostCardEvent;
+
+    public static WeaponCard centermostCard { get { return centred; } }
+
+    protected override GameState screen { get { return GameState.weaponSelectState; } }
+
+    protected override void addCards() {
+        forcedUpdateCenterMostCardEvent = redraw;
+        foreach(WeaponData weapon in WeaponManager.weapons) {
+            WeaponCard card = addCard(weapon.weaponID.ToString());
+            card.weaponData = weapon;
+            if(weapon.weaponID == WeaponManager.selectedWeapon) {
+                centred = card;
+            }
+        }
+    }
+
+    protected override string describe(WeaponCard _card) {
+        return _card.weaponID + (_card.weaponData.isOwned ? "" : " (locked)") + (_card.weaponID == WeaponManager.selectedWeapon ? " (selected)" : "");
+    }
+}
