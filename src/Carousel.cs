@@ -54,10 +54,14 @@ public abstract class Carousel<TCard> : MonoBehaviour where TCard : MonoBehaviou
 
     public static void centre(TCard _card) {
         centred = _card;
+        redrawCards();
+    }
+
+    protected static void redrawCards() {
         instance.redraw();
     }
 
-    protected void redraw() {
+    private void redraw() {
         foreach(TCard card in cards) {
             card.GetComponent<UILabel>().text = (card == centred ? "> " : "  ") + describe(card);
         }

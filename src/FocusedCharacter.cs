@@ -3,14 +3,13 @@
 /// </summary>
 public class FocusedCharacter : Carousel<CharacterSelectorCard> {
 
-    public static System.Action forcedUpdateCenterMostCardEvent;
+    public static System.Action forcedUpdateCenterMostCardEvent = redrawCards;
 
     public static CharacterSelectorCard centermostCard { get { return centred; } }
 
     protected override GameState screen { get { return GameState.characterSelectState; } }
 
     protected override void addCards() {
-        forcedUpdateCenterMostCardEvent = redraw;
         foreach(CharacterData character in CharacterSelector.characters) {
             CharacterSelectorCard card = addCard(character.name);
             card.characterData = character;

@@ -3,14 +3,13 @@
 /// </summary>
 public class WeaponSelectUI : Carousel<WeaponCard> {
 
-    public static System.Action forcedUpdateCenterMostCardEvent;
+    public static System.Action forcedUpdateCenterMostCardEvent = redrawCards;
 
     public static WeaponCard centermostCard { get { return centred; } }
 
     protected override GameState screen { get { return GameState.weaponSelectState; } }
 
     protected override void addCards() {
-        forcedUpdateCenterMostCardEvent = redraw;
         foreach(WeaponData weapon in WeaponManager.weapons) {
             WeaponCard card = addCard(weapon.weaponID.ToString());
             card.weaponData = weapon;

@@ -168,6 +168,13 @@ public class ShopTests {
             Assert.Equal(GameStateID.InterstitialAdState, game.state);
             game.send("Ad", "OnClick");
             Assert.Equal(GameStateID.PreGame, game.state);
+            AdProvider.isAdReady = false;
+            for(int round = 0; round < InterstitialAdState.ROUNDS_UNTIL_AD_DEFAULT; round++) {
+                game.playRound();
+            }
+            Assert.Equal(GameStateID.InterstitialAdState, game.state);
+            Engine.run(ValvorioAdSystem.NO_AD_TIMEOUT);
+            Assert.Equal(GameStateID.PreGame, game.state);
             ValvorioUnibillStore.recordPurchase(ValvorioUnibillStore.findCoinDoublerProduct());
             game.output.GetStringBuilder().Clear();
             for(int round = 0; round < InterstitialAdState.ROUNDS_UNTIL_AD_DEFAULT; round++) {
