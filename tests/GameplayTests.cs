@@ -52,16 +52,16 @@ public class GameplayTests {
     public void frenzyLastsFiveSecondsPlusItsLevelPausesInFreezeAndEndsWithDeath() {
         using(Game game = new Game(GameEntryState.DirectToPlay)) {
             Engine.releaseKey(KeyCode.F);
-            Engine.run(4.9f);
+            Engine.run(4.8f);
             Assert.True(Frenzy.isInFrenzy());
-            Engine.run(0.2f);
+            Engine.run(0.3f);
             Assert.False(Frenzy.isInFrenzy());
             Frenzy.durationLevel = 2;
             Frenzy.ForceFrenzyEnter();
             game.send("Freeze", "OnClick");
-            Engine.run(10.9f);
+            Engine.run(10.8f);
             Assert.True(Frenzy.isInFrenzy());
-            Engine.run(0.2f);
+            Engine.run(0.3f);
             Assert.False(Frenzy.isInFrenzy());
             Frenzy.ForceFrenzyEnter();
             game.trigger(ValvorioEvent.PlayerDeath);

@@ -5,6 +5,8 @@ public class StartTests {
     [Fact]
     public void aRoundGoesFromTheMenuThroughResultsBackToTheMenu() {
         using(Game game = new Game()) {
+            // A paying player, so that the interstitial, whose round count other tests use, shows no ad.
+            ValvorioUnibillStore.recordPurchase(ValvorioUnibillStore.findCoinDoublerProduct());
             Assert.Equal((GameStateID.PreGame, GameStateID.AnyMenuState), (game.state, game.category));
             game.trigger(ValvorioEvent.Play);
             Assert.Equal((GameStateID.Play, GameStateID.AnyGameState), (game.state, game.category));
