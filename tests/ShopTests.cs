@@ -11,6 +11,7 @@ public class ShopTests {
             Billing.paid = true;
             game.trigger(ValvorioEvent.Play);
             Assert.True(CharacterSelector.getCharacterData("Astronaut").isUnlocked);
+            Assert.False(CharacterSelector.areAllCharactersAtDefaultUnlockStates);
             game.trigger(ValvorioEvent.Play);
             CharacterSelectionContainer saved = DataContainer.create<CharacterSelectionContainer>("sc");
             Assert.Equal("Astronaut", saved.data);
@@ -31,6 +32,8 @@ public class ShopTests {
             Assert.Contains("[Dialog] 人物锁定", game.output.ToString());
             Assert.False(CharacterSelector.getCharacterData("Astronaut").isUnlocked);
             Assert.Equal(CharacterSelector.DEFAULT_CHARACTER, CharacterSelector.selectedCharacter);
+            CharacterSelector.getCharacterData("Ninja").isUnlocked = true;
+            Assert.False(CharacterSelector.areAllCharactersUnlocked);
         }
     }
 
