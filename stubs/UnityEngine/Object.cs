@@ -36,10 +36,6 @@ namespace UnityEngine {
         }
 
         public static Object Instantiate(Object _original) {
-            if(_original is Component) {
-                GameObject copy = (GameObject)Instantiate(((Component)_original).gameObject);
-                return copy.GetComponent(_original.GetType());
-            }
             if(!(_original is GameObject)) {
                 return (Object)_original.MemberwiseClone();
             }
@@ -70,10 +66,9 @@ namespace UnityEngine {
         }
 
         public static Object Instantiate(Object _original, Vector3 _position, Quaternion _rotation) {
-            Object copy = Instantiate(_original);
-            Transform transform = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-            transform.position = _position;
-            transform.rotation = _rotation;
+            GameObject copy = (GameObject)Instantiate(_original);
+            copy.transform.position = _position;
+            copy.transform.rotation = _rotation;
             return copy;
         }
 
@@ -168,8 +163,6 @@ namespace UnityEngine {
                 Engine.scene.Add(this);
             }
         }
-
-        public bool activeSelf { get { return m_active; } }
 
         public bool activeInHierarchy {
             get { return m_active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
