@@ -44,11 +44,17 @@ public abstract class Carousel<TCard> : MonoBehaviour where TCard : MonoBehaviou
         gameObject.SetActive(false);
     }
 
-    protected TCard addCard(string _name) {
+    /// <summary>
+    /// Adds a card named after its item; the card of the selected item starts centred.
+    /// </summary>
+    protected TCard addCard(string _name, bool _isSelected) {
         GameObject card = new GameObject(_name);
         card.transform.parent = transform;
         card.AddComponent<UILabel>();
         cards.Add(card.AddComponent<TCard>());
+        if(_isSelected) {
+            centred = cards[cards.Count - 1];
+        }
         return cards[cards.Count - 1];
     }
 

@@ -11,11 +11,7 @@ public class FocusedCharacter : Carousel<CharacterSelectorCard> {
 
     protected override void addCards() {
         foreach(CharacterData character in CharacterSelector.characters) {
-            CharacterSelectorCard card = addCard(character.name);
-            card.characterData = character;
-            if(character.name == CharacterSelector.selectedCharacter) {
-                centred = card;
-            }
+            addCard(character.name, character.name == CharacterSelector.selectedCharacter).characterData = character;
         }
     }
 

@@ -9,11 +9,7 @@ public class SuperWeaponSelectUI : Carousel<SuperWeaponCard> {
 
     protected override void addCards() {
         foreach(SuperWeaponData superWeapon in SuperWeaponManager.superWeapons) {
-            SuperWeaponCard card = addCard(superWeapon.weaponID.ToString());
-            card.data = superWeapon;
-            if(superWeapon.weaponID == SuperWeaponManager.selectedSuper) {
-                centred = card;
-            }
+            addCard(superWeapon.weaponID.ToString(), superWeapon.weaponID == SuperWeaponManager.selectedSuper).data = superWeapon;
         }
     }
 

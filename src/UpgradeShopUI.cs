@@ -23,9 +23,9 @@ public class UpgradeShopUI : Carousel<UpgradeCard> {
 
     protected override void addCards() {
         foreach(UpgradeClass upgrade in upgrades) {
-            addCard(upgrade.name).data = upgrade;
+            addCard(upgrade.name, false).data = upgrade;
         }
-        addCard(COIN_DOUBLER_CARD);
+        addCard(COIN_DOUBLER_CARD, false);
     }
 
     protected override string describe(UpgradeCard _card) {

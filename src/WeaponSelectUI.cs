@@ -11,11 +11,7 @@ public class WeaponSelectUI : Carousel<WeaponCard> {
 
     protected override void addCards() {
         foreach(WeaponData weapon in WeaponManager.weapons) {
-            WeaponCard card = addCard(weapon.weaponID.ToString());
-            card.weaponData = weapon;
-            if(weapon.weaponID == WeaponManager.selectedWeapon) {
-                centred = card;
-            }
+            addCard(weapon.weaponID.ToString(), weapon.weaponID == WeaponManager.selectedWeapon).weaponData = weapon;
         }
     }
 
