@@ -24,6 +24,7 @@ public class CoinManager : MonoBehaviour {
         currentRoom = null;
         Room.roomEnteredEvent -= onRoomEntered;
         Room.roomEnteredEvent += onRoomEntered;
+        GameModule.exitGame -= onExitGame;
         GameModule.exitGame += onExitGame;
     }
 

@@ -33,6 +33,7 @@ public class GameQuality : MonoBehaviour {
     public static void initLevel() {
         // The handler is added before the event is raised, so the saved setting is applied at once
         // when the level loads.
+        gameQualityChanged -= updateGraphiscLevel;
         gameQualityChanged += updateGraphiscLevel;
         if(gameQualityChanged != null) {
             gameQualityChanged(isUsingLowQuality);

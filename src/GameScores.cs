@@ -22,16 +22,19 @@ public static class GameScores {
             topScoreContainer = DataContainer.create<IntContainer>(SAVEKEY_HISCORE);
             highscore = topScoreContainer.data;
         }
-        // Unsubscribing before subscribing keeps onEnterGame from being attached twice when
+        // Unsubscribing before subscribing keeps each handler from being attached twice when
         // initialize runs more than once.
         GameModule.gameStarting -= onEnterGame;
         GameModule.gameStarting += onEnterGame;
+        GameModule.exitGame -= onExitGame;
         GameModule.exitGame += onExitGame;
 
         // This keeps scoreChangedEvent non-null, so onEnterGame and onRoomEnter can invoke it
         // without a null check.
+        scoreChangedEvent -= onScoreChanged;
         scoreChangedEvent += onScoreChanged;
 
+        NextRoomDoor.doorBroken -= onRoomEnter;
         NextRoomDoor.doorBroken += onRoomEnter;
     }
 

@@ -59,10 +59,6 @@ public class WeaponSelectState : GameState
         ValvorioGame.goToState(GameState.preGameState, false, false);
     }
 
-    /// <summary>
-    /// Unlike the character screen, a null card falls into the else branch, which then reads
-    /// centermostCard.
-    /// </summary>
     void tryToSelectWeapon()
     {
         if (WeaponSelectUI.centermostCard != null && WeaponSelectUI.centermostCard.weaponData.isOwned)
@@ -71,7 +67,7 @@ public class WeaponSelectState : GameState
             
             WeaponSelectUI.forcedUpdateCenterMostCardEvent();
         }
-        else
+        else if (WeaponSelectUI.centermostCard != null)
         {
             // A weapon not owned is offered for purchase when the store has a matching product.
             ValvorioProduct p = ValvorioUnibillStore.findMatchingProduct(WeaponSelectUI.centermostCard.weaponData.weaponID);

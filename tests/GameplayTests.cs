@@ -6,15 +6,17 @@ public class GameplayTests {
     [Fact]
     public void doorsScoreARoomEachAndLeavingSavesAndSendsAHigherHighScore() {
         using(Game game = new Game()) {
+            GameScores.initialize();
             game.trigger(ValvorioEvent.Play);
-            for(int door = 0; door < GameScores.highscore + 1; door++) {
+            int score = GameScores.highscore + 1;
+            for(int door = 0; door < score; door++) {
                 game.send("Door", "OnClick");
             }
-            int score = GameScores.currentScore;
+            Assert.Equal(score, GameScores.currentScore);
             game.trigger(ValvorioEvent.PlayerDeath, 2f);
             Assert.Equal(score, GameScores.highscore);
             Assert.Equal(score, DataContainer.create<IntContainer>("hiscore").data);
-            Assert.Contains("score sent: " + score, game.output.ToString());
+            Assert.Single(game.output.ToString().Split('\n'), line => line.Contains("score sent: " + score));
             game.trigger(ValvorioEvent.CharacterTrial);
             game.trigger(ValvorioEvent.Forward);
             game.trigger(ValvorioEvent.Play);
@@ -74,7 +76,7 @@ public class GameplayTests {
         using(Game game = new Game(GameEntryState.DirectToPlay)) {
             Material star = EnemyTextureAnimation.sharedMaterial;
             game.send("Starmode", "OnClick");
-            Assert.NotNull(GameObject.Find("StarRain"));
+            Assert.Equal(2, Game.takeAll("StarRain"));
             Vector2 offset = star.GetTextureOffset("_MainTex");
             Engine.run(0.1f);
             Assert.NotEqual(offset, star.GetTextureOffset("_MainTex"));
@@ -82,6 +84,9 @@ public class GameplayTests {
             offset = star.GetTextureOffset("_MainTex");
             Engine.run(0.1f);
             Assert.Equal(offset, star.GetTextureOffset("_MainTex"));
+            game.send("Door", "OnClick");
+            game.send("Starmode", "OnClick");
+            Assert.Equal(0, Game.takeAll("StarRain"));
         }
     }
 
