@@ -82,8 +82,8 @@ public class CharacterSelectState : GameState
             ValvorioProduct p = ValvorioUnibillStore.findMatchingProduct(FocusedCharacter.centermostCard.characterData.id);
             if (p == null)
             {
-                ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-                tdn.show("人物锁定", "这个人物目前只能通过抽奖解锁。");
+                ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+                note.show("人物锁定", "这个人物目前只能通过抽奖解锁。");
                 Debug.LogWarning("No matching product found for focused character! Looked for/was focused: "+FocusedCharacter.centermostCard.characterData.id);
             }
             else

@@ -123,11 +123,11 @@ public class CharacterSelector : MonoBehaviour {
     public static void save() {
         // Only unlocked characters are stored, in list order. Running load again rebuilds the same
         // unlock states.
-        var unlockableCharacters = characters.FindAll(CharacterData.isCharacterUnlocked);
-        int numberOfUnlockedCharacters = unlockableCharacters.Count;
+        var unlockedCharacters = characters.FindAll(CharacterData.isCharacterUnlocked);
+        int numberOfUnlockedCharacters = unlockedCharacters.Count;
         container.unlockedCharacters = new string[numberOfUnlockedCharacters];
         for(int i = numberOfUnlockedCharacters-1; i > -1; i--) {
-            container.unlockedCharacters[i] = unlockableCharacters[i].name;
+            container.unlockedCharacters[i] = unlockedCharacters[i].name;
         }
         container.save();
     }

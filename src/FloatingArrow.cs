@@ -27,9 +27,9 @@ public class FloatingArrow : MonoBehaviour
     {
         if (pooledInstance == null)
         {
-            GameObject arrowPrefab = Instantiate<GameObject>(Resources.Load<GameObject>(PREFAB_NAME));
+            GameObject arrowObject = Instantiate<GameObject>(Resources.Load<GameObject>(PREFAB_NAME));
 
-            pooledInstance = arrowPrefab.GetComponent<FloatingArrow>();
+            pooledInstance = arrowObject.GetComponent<FloatingArrow>();
             // Points the arrow straight down.
             pooledInstance.myTransform.rotation = Quaternion.LookRotation(Vector3.down, Vector3.forward);
 

@@ -4,7 +4,7 @@ using Valvorio;
 public class FrameDecoration : RoomDecoration {
 
     private static Texture2D[] images;
-    private static int randomNumber;
+    private static int imageCounter;
 
     [SerializeField]
     private Renderer m_renderer;
@@ -12,8 +12,8 @@ public class FrameDecoration : RoomDecoration {
     public override void Decorate() {
         // The counter is shared by all frames and keeps counting across games, so frames show the
         // shuffled images one after another and wrap around.
-        randomNumber++;
-        m_renderer.material.mainTexture = images[randomNumber%images.Length] as Texture;
+        imageCounter++;
+        m_renderer.material.mainTexture = images[imageCounter%images.Length] as Texture;
         base.Decorate();
     }
 

@@ -33,17 +33,17 @@ public class GameQuality : MonoBehaviour {
     public static void initLevel() {
         // The handler is added before the event is raised, so the saved setting is applied at once
         // when the level loads.
-        gameQualityChanged -= updateGraphiscLevel;
-        gameQualityChanged += updateGraphiscLevel;
+        gameQualityChanged -= updateGraphicsLevel;
+        gameQualityChanged += updateGraphicsLevel;
         if(gameQualityChanged != null) {
             gameQualityChanged(isUsingLowQuality);
         }
     }
 
-    private static void updateGraphiscLevel(bool _level) {
+    private static void updateGraphicsLevel(bool _isLowQuality) {
         // true means low quality and selects level 1; false selects level 2. Passing true also
         // applies the expensive changes.
-        if(_level) {
+        if(_isLowQuality) {
             QualitySettings.SetQualityLevel(1, true);
         }
         else {
@@ -56,6 +56,6 @@ public class GameQuality : MonoBehaviour {
     }
 
     public static void clearListener() {
-        gameQualityChanged -= updateGraphiscLevel;
+        gameQualityChanged -= updateGraphicsLevel;
     }
 }

@@ -56,8 +56,8 @@ public class SuperWeaponState : GameState
         SuperWeaponCard card = SuperWeaponSelectUI.centeredCard;
         if (card == null)
         {
-            ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-            tdn.show("ERROR", "ERROR WITH SUPER WEAPON CARD");
+            ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+            note.show("ERROR", "ERROR WITH SUPER WEAPON CARD");
             Debug.LogWarning("NO SUPER WEAPON CARD FOUND ON GAMEOBJECT!");
         }
         else
@@ -83,8 +83,8 @@ public class SuperWeaponState : GameState
                     }
                     else
                     {
-                        ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-                        tdn.show("没有足够的令牌", "从奖品机中获得更多的令牌!");
+                        ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+                        note.show("没有足够的令牌", "从奖品机中获得更多的令牌!");
                     }
                 }
                 else

@@ -19,10 +19,10 @@ public class TopGameState : MonoBehaviour {
 
     // Use this for initialization
     public static void initialize () {
-        Instance. initalizeInstance();
+        Instance.initializeInstance();
 	}
 
-    private void initalizeInstance() {
+    private void initializeInstance() {
         currentState = GameEntryState.designatedEntryState.stateCategory;
         currentState.enter();
     }

@@ -5,8 +5,8 @@ public static class UIPurchaseDispatcher {
 
     public static void requestPurchase(ValvorioProduct _product) {
         if(!Billing.purchase(_product.id)) {
-            ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-            tdn.show("购买失败", "请稍后再试。");
+            ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+            note.show("购买失败", "请稍后再试。");
             return;
         }
         ValvorioUnibillStore.recordPurchase(_product);

@@ -66,8 +66,8 @@ public class UpgradeShopState : GameState
                 ValvorioProduct p = ValvorioUnibillStore.findCoinDoublerProduct();
                 if (p == null)
                 {
-                    ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-                    tdn.show("存储错误", "请稍后再试。");
+                    ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+                    note.show("存储错误", "请稍后再试。");
                     Debug.LogWarning("No matching product found for COIN DOUBLER!");
                 }
                 else
@@ -97,8 +97,8 @@ public class UpgradeShopState : GameState
                 }
                 else
                 {
-                    ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-                    tdn.show("没有足够的令牌", "从奖品机中获得更多的令牌!");
+                    ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+                    note.show("没有足够的令牌", "从奖品机中获得更多的令牌!");
                 }
             }
         }

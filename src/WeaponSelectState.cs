@@ -73,8 +73,8 @@ public class WeaponSelectState : GameState
             ValvorioProduct p = ValvorioUnibillStore.findMatchingProduct(WeaponSelectUI.centermostCard.weaponData.weaponID);
             if (p == null)
             {
-                ValvorioDialogNote tdn = new ValvorioDialogNote("UI-Icon-Check");
-                tdn.show("武器锁定", "此武器目前只能通过抽奖解锁");
+                ValvorioDialogNote note = new ValvorioDialogNote("UI-Icon-Check");
+                note.show("武器锁定", "此武器目前只能通过抽奖解锁");
                 Debug.LogWarning("No matching product found for focused weapon! Looked for/was focused: "+WeaponSelectUI.centermostCard.weaponData.weaponID);
             }
             else
