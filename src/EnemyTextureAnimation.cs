@@ -18,7 +18,7 @@ public class EnemyTextureAnimation : MonoBehaviour {
     void Awake() {
         // Working on a copy means the scrolling offset never changes the material asset; other
         // code uses sharedMaterial to reach this copy.
-        sharedMaterial = starMaterial = Object.Instantiate(starMaterial) as Material;
+        sharedMaterial = starMaterial = Object.Instantiate(starMaterial);
         PowerupStarmode.StarModeStarted += StarModeActivate;
         PowerupStarmode.StarModeEnded += StarModeDeActivate;
         Frenzy.FrenzyStarted += StarModeActivate;

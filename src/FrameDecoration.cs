@@ -13,7 +13,7 @@ public class FrameDecoration : RoomDecoration {
         // The counter is shared by all frames and keeps counting across games, so frames show the
         // shuffled images one after another and wrap around.
         imageCounter++;
-        m_renderer.material.mainTexture = images[imageCounter%images.Length] as Texture;
+        m_renderer.material.mainTexture = images[imageCounter%images.Length];
         base.Decorate();
     }
 

@@ -19,10 +19,9 @@ public class ValvorioCurves : MonoBehaviour {
 
     public static AnimationCurve getCurve(ValvorioCurve _curve) {
         loadInstance();
-        int curve = (int) _curve;
         // The enum value is used as the array index, so curveData must be in the same order as
         // ValvorioCurve.
-        return instance.curveData[curve].curve;
+        return instance.curveData[(int) _curve].curve;
     }
 
     public static void loadInstance() {

@@ -57,13 +57,11 @@ public class WinPrizeState : GameState
 
         if (prize is WinPrizeStateUI.CharacterPrize)
         {
-            string characterName = ((WinPrizeStateUI.CharacterPrize)prize).character.name;
-            CharacterSelector.select(characterName);
+            CharacterSelector.select(((WinPrizeStateUI.CharacterPrize)prize).character.name);
         }
         else if(prize is WinPrizeStateUI.WeaponPrize)
         {
-            WeaponID weaponID =  ((WinPrizeStateUI.WeaponPrize)prize).weaponID;
-            WeaponManager.selectedWeapon = weaponID;
+            WeaponManager.selectedWeapon = ((WinPrizeStateUI.WeaponPrize)prize).weaponID;
         }
 
         ValvorioGame.goToState(GameState.preGameState, true, false);

@@ -13,7 +13,7 @@ namespace UnityEngine {
         public Material material {
             get {
                 if(!m_hasOwnMaterial) {
-                    sharedMaterial = Object.Instantiate(sharedMaterial) as Material;
+                    sharedMaterial = Object.Instantiate(sharedMaterial);
                     m_hasOwnMaterial = true;
                 }
                 return sharedMaterial;
